@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class addChair : MonoBehaviour {
+	public Rigidbody2D chair;
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+	}
+	void OnMouseDown() {
+		Rigidbody2D clone = null;
+		// Each click spawns a chair at a fixed point.
+		clone = Instantiate(chair, new Vector2(-7.67f, 6f), Quaternion.Euler(0,0,0));
+	}
+}

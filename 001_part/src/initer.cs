@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class initer : MonoBehaviour {
+	public Rigidbody2D carnival;
+	public Rigidbody2D adam;
+	public Rigidbody2D david;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Frame-count spawns: slow tough enemies often, fast weak ones rarely; frame 0 would spawn
+		// all three.
+		if (Time.renderedFrameCount%531 == 0) {
+			Rigidbody2D clone = null;
+			clone = Instantiate(david, new Vector2(13f,-2.6f), Quaternion.Euler(0,0,0));
+			clone.velocity = new Vector2(-0.5f, 0f);
+			int number = 2700;
+			// The name holds starting health, read by CollisionEvents and chairScript.
+			clone.name = number.ToString ();
+		}
+		if (Time.renderedFrameCount%1423 == 0) {
+			Rigidbody2D clone = null;
+			clone = Instantiate(adam, new Vector2(13f,-2.6f), Quaternion.Euler(0,0,0));
+			clone.velocity = new Vector2(-1f, 0f);
+			int number = 1900;
+			clone.name = number.ToString ();
+		}
+		if (Time.renderedFrameCount%2312 == 0) {
+			Rigidbody2D clone = null;
+			clone = Instantiate(carnival, new Vector2(13f,-2.6f), Quaternion.Euler(0,0,0));
+			clone.velocity = new Vector2(-1.5f, 0f);
+			int number = 800;
+			clone.name = number.ToString ();
+		}
+	}
+}

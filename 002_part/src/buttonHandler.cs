@@ -1,0 +1,28 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+[Serializable]
+public class buttonHandler : MonoBehaviour
+{
+	[NonSerialized]
+	public static object x;
+	public virtual void Start()
+	{
+	}
+	public virtual void Update()
+	{
+		if (gameObject.name == "border")
+		{
+			// Only the object named "border" follows x; x starts null, so unboxing fails until a
+			// button is clicked.
+			gameObject.transform.position = new Vector2(RuntimeServices.UnboxSingle(x), gameObject.transform.position.y);
+		}
+	}
+	public virtual void OnMouseDown()
+	{
+		Shooter.ChangeSprite(gameObject.name);
+		mouseDown.shooter = gameObject.name;
+		// The frame sits 0.04 right of the clicked button.
+		x = gameObject.transform.position.x + 0.04f;
+	}
+}
