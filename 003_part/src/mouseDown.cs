@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class mouseDown : MonoBehaviour
 {
+    // The chosen item's name, set by buttonHandler and fired by Fire.
+    public static string shooter;
+
     // Start is called before the first frame update
     void Start()
     {
