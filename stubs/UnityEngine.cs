@@ -151,6 +151,20 @@ public static class Input
     public static Touch[] touches = [];
 }
 
+// The main camera: orthographic, at the origin, showing 10 world units of height (orthographicSize
+// 5) on a 1280 by 720 pixel screen.
+public class Camera
+{
+    public static readonly Camera main = new();
+    const float width = 1280, height = 720, orthographicSize = 5;
+
+    public Vector2 ScreenToWorldPoint(Vector2 pixel)
+    {
+        var unitsPerPixel = 2 * orthographicSize / height;
+        return new((pixel.x - width / 2) * unitsPerPixel, (pixel.y - height / 2) * unitsPerPixel);
+    }
+}
+
 public static class Time
 {
     public static int renderedFrameCount;

@@ -93,4 +93,22 @@ public class GameTests
         Host.Run("touch origChair 1700");
         Assert.Equal(new Vector2(200, 200), Host.Find("origChair").transform.position);
     }
+
+    [Fact]
+    public void ADragOnTheLeftMovesTheCharacterAndOnTheRightTurnsTheLauncher()
+    {
+        GameObject character = Host.Find("mainchar"), launcher = Host.Find("paperclipshooter");
+        Host.Run("drag 100 300");
+        Assert.Equal(new Vector2(-8, -0.02f), character.transform.position);
+        Assert.Equal(new Vector2(-7, -0.02f), launcher.transform.position);
+        Host.Run("drag 100 200");
+        Assert.Equal(new Vector2(-8, 0), character.transform.position);
+        Assert.Equal(new Vector2(-7, 0), launcher.transform.position);
+        Host.Run("drag 1000 300");
+        Assert.Equal(-0.5f, launcher.transform.rotation.z);
+        Host.Run("drag 1000 200");
+        Assert.Equal(0, launcher.transform.rotation.z);
+        Assert.Equal(new Vector2(-8, 0), character.transform.position);
+        Assert.Equal(0, character.transform.rotation.z);
+    }
 }

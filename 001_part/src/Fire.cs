@@ -14,8 +14,8 @@ public class Fire : MonoBehaviour {
 	void Update () {
 		if (Input.touches.Length > 0) {
 			if (Input.touches[0].phase == TouchPhase.Moved) {
-				Vector2 location = Input.touches[0].position;
-				// Touch position is in screen pixels, so this compares pixels against -3.
+				// The touch is in screen pixels; x = -3 is a world position.
+				Vector2 location = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
 				if (location.x < -3) {
 					// lasty starts at 0 and keeps the last move's y, so direction is relative to
 					// the previous Moved event.
