@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,9 +10,13 @@ public class GameTests
 {
     public GameTests() => Host.Build();
 
-    static void Play(params string[] lines)
+    // Returns what the host printed, where a script's exception shows.
+    static string Play(params string[] lines)
     {
+        var said = new StringWriter();
+        Console.SetOut(said);
         foreach (var line in lines) Host.Run(line);
+        return said.ToString();
     }
 
     static void Gone(string name) => Assert.DoesNotContain(GameObject.live, live => live.name == name);
@@ -33,6 +39,7 @@ public class GameTests
     [Fact]
     public void AButtonChoosesTheItem()
     {
+        Assert.DoesNotContain("Exception", Play("frames 1"));
         Play("click stapler", "frames 1", "click paperclipshooter");
         Assert.Equal("stapler", Showing("paperclipshooter"));
         Assert.Equal(Host.Find("stapler").transform.position.x + 0.04f, Host.Find("border").transform.position.x);
@@ -65,7 +72,7 @@ public class GameTests
     [Fact]
     public void TheDividerRemovesOnlyARestingProjectile()
     {
-        Play("click paperclipshooter", "touch divider paperclipprojectile(Clone) 10 0");
+        Assert.DoesNotContain("Exception", Play("click paperclipshooter", "hit divider paperclipprojectile(Clone)", "touch divider paperclipprojectile(Clone) 10 0"));
         Host.Find("paperclipprojectile(Clone)");
         Host.Run("touch divider paperclipprojectile(Clone)");
         Gone("paperclipprojectile(Clone)");

@@ -24,9 +24,12 @@ public class CollisionEvents : MonoBehaviour {
 		}
 	}
 	void OnCollisionEnter2D(Collision2D collision) {
+		// The divider carries this script only to clear resting projectiles; its name holds no
+		// health, and int.Parse would throw on it.
+		if (gameObject.name == "divider") {
+			return;
+		}
 		if (collision.gameObject.name == "paperclip(Clone)") {
-			// int.Parse throws if this object's name isn't an integer, so this script must sit
-			// only on enemies named with their health.
 			int number = int.Parse(gameObject.name);
 			number = number - 200;
 			gameObject.name = number.ToString();

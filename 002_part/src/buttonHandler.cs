@@ -11,10 +11,10 @@ public class buttonHandler : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		if (gameObject.name == "border")
+		if ((gameObject.name == "border") && (x != null))
 		{
-			// Only the object named "border" follows x; x starts null, so unboxing fails until a
-			// button is clicked.
+			// Only the object named "border" follows x; x starts null, so the border stays where
+			// it is until a button is clicked.
 			gameObject.transform.position = new Vector2(RuntimeServices.UnboxSingle(x), gameObject.transform.position.y);
 		}
 	}
