@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 [Serializable]
@@ -17,21 +16,21 @@ public class Shooter : MonoBehaviour
 	{
 		// Runs every frame, so the launcher keeps showing the last chosen item; a name matching no
 		// branch leaves the sprite unchanged.
-		if (RuntimeServices.EqualityOperator(name1, "fireExtinguisher"))
+		if (Equals(name1, "fireExtinguisher"))
 		{
-			((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = fireExtinguisher1.sprite;
+			gameObject.GetComponent<SpriteRenderer>().sprite = fireExtinguisher1.sprite;
 		}
-		else if (RuntimeServices.EqualityOperator(name1, "stapler"))
+		else if (Equals(name1, "stapler"))
 		{
-			((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = stapler1.sprite;
+			gameObject.GetComponent<SpriteRenderer>().sprite = stapler1.sprite;
 		}
-		else if (RuntimeServices.EqualityOperator(name1, "paperclip"))
+		else if (Equals(name1, "paperclip"))
 		{
-			((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = paperClip1.sprite;
+			gameObject.GetComponent<SpriteRenderer>().sprite = paperClip1.sprite;
 		}
-		else if (RuntimeServices.EqualityOperator(name1, "tape"))
+		else if (Equals(name1, "tape"))
 		{
-			((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = tape1.sprite;
+			gameObject.GetComponent<SpriteRenderer>().sprite = tape1.sprite;
 		}
 	}
 	/// <summary>

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 [Serializable]
@@ -15,7 +14,7 @@ public class buttonHandler : MonoBehaviour
 		{
 			// Only the object named "border" follows x; x starts null, so the border stays where
 			// it is until a button is clicked.
-			gameObject.transform.position = new Vector2(RuntimeServices.UnboxSingle(x), gameObject.transform.position.y);
+			gameObject.transform.position = new Vector2((float)x, gameObject.transform.position.y);
 		}
 	}
 	public virtual void OnMouseDown()
