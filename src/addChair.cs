@@ -11,8 +11,7 @@ public class addChair : MonoBehaviour {
 	void Update () {
 	}
 	void OnMouseDown() {
-		Rigidbody2D clone = null;
 		// Each click spawns a chair at a fixed point.
-		clone = Instantiate(chair, new Vector2(-7.67f, 6f), Quaternion.Euler(0,0,0));
+		Instantiate(chair, new Vector2(-7.67f, 6f), Quaternion.Euler(0,0,0));
 	}
 }

@@ -22,7 +22,7 @@ public class chairScript : MonoBehaviour {
 		// Only objects whose name parses as an integer, i.e. enemies, damage the chair.
 		bool result = int.TryParse (collision.gameObject.name, out number);
 		if (gameObject.name == "origChair(Clone)") {
-			if ((result != false)) {
+			if (result) {
 				if (number > -1) {
 					// Stay fires every physics step, so a touching enemy advances a stage per
 					// step.
