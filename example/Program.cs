@@ -104,10 +104,10 @@ public static class Host
                     Input.touches = [];
                     break;
                 case ["hit", var a, var b]:
-                    Collide("OnCollisionEnter2D", a, b, new Vector2(0, 0));
+                    Collide("OnCollisionEnter2D", a, b, Vector2.zero);
                     break;
                 case ["touch", var a, var b]:
-                    Collide("OnCollisionStay2D", a, b, new Vector2(0, 0));
+                    Collide("OnCollisionStay2D", a, b, Vector2.zero);
                     break;
                 case ["touch", var a, var b, var vx, var vy]:
                     Collide("OnCollisionStay2D", a, b, new Vector2(float.Parse(vx), float.Parse(vy)));

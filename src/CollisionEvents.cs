@@ -17,7 +17,7 @@ public class CollisionEvents : MonoBehaviour {
 			// Projectiles resting against the divider with zero relative velocity are removed so
 			// they don't pile up.
 			if ((collision.gameObject.name == "paperclip(Clone)") | (collision.gameObject.name == "stapleProj 1(Clone)") | (collision.gameObject.name == "paperclipprojectile(Clone)") | (collision.gameObject.name == "tape(Clone)") | (collision.gameObject.name == "fireProj(Clone)")) {
-				if (collision.relativeVelocity == new Vector2(0, 0)) {
+				if (collision.relativeVelocity == Vector2.zero) {
 					Destroy(collision.gameObject);
 				}
 			}

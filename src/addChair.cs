@@ -12,6 +12,6 @@ public class addChair : MonoBehaviour {
 	}
 	void OnMouseDown() {
 		// Each click spawns a chair at a fixed point.
-		Instantiate(chair, new Vector2(-7.67f, 6f), Quaternion.Euler(0,0,0));
+		Instantiate(chair, new Vector2(-7.67f, 6f), Quaternion.identity);
 	}
 }

@@ -4,12 +4,15 @@ using System.Reflection;
 
 namespace UnityEngine;
 
-public record struct Vector2(float x, float y);
+public record struct Vector2(float x, float y)
+{
+    public static Vector2 zero => new(0, 0);
+}
 
 // Holds the Euler angles, in degrees, rather than a real quaternion.
 public record struct Quaternion(float x, float y, float z)
 {
-    public static Quaternion Euler(float x, float y, float z) => new(x, y, z);
+    public static Quaternion identity => new(0, 0, 0);
 }
 
 public class GameObject
